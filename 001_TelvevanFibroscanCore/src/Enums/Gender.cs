@@ -1,0 +1,12 @@
+namespace Telvevan.Fibroscan.Core.Enums
+{
+    /// <summary>
+    /// Unknown is 0, so it is the default for an unset field.
+    /// </summary>
+    public enum Gender
+    {
+        Unknown = 0,
+        Male = 1,
+        Female = 2
+    }
+}

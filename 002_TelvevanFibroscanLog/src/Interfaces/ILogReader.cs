@@ -1,0 +1,13 @@
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Telvevan.Fibroscan.Log.Interfaces
+{
+    /// <summary>
+    /// Enumerating an instance yields the same entries as ReadAll.
+    /// </summary>
+    public interface ILogReader : IEnumerable<LogInfo>, IEnumerable
+    {
+        IEnumerable<LogInfo> ReadAll();  
+    }
+}
