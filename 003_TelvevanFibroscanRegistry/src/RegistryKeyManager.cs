@@ -1,5 +1,5 @@
 using System;
-using Telvevan.Fibroscan.Business.Enums;
+using Telvevan.Fibroscan.Core.Enums;
 using Telvevan.Fibroscan.Registry.Helpers;
 
 namespace Telvevan.Fibroscan.Registry

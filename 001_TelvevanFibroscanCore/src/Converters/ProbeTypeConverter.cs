@@ -32,7 +32,7 @@ namespace Telvevan.Fibroscan.Core.Converters
         }
 
         /// <summary>
-        /// Only the listed exact combinations have names. Small|Medium and None both give "None".
+        /// Only the listed exact combinations have names. None, and any unlisted value, give "None".
         /// </summary>
         public static string Convert(ProbeType probeType)
         {
@@ -61,6 +61,10 @@ namespace Telvevan.Fibroscan.Core.Converters
             if (probeType == (ProbeType.Medium | ProbeType.XL))
             {
                 return "Medium | XL";
+            }
+            if (probeType == (ProbeType.Small | ProbeType.Medium))
+            {
+                return "Small | Medium";
             }
             return "None";
         }

@@ -49,9 +49,11 @@ namespace Telvevan.Fibroscan.Core.Entities
         public string FirstName
         {
             get { return _firstname; }
-            // This setter raises no change notification, so bound views do not refresh when
-            // FirstName changes.
-            set { _firstname = value; }
+            set
+            {
+                _firstname = value;
+                OnPropertyChanged("FirstName");
+            }
         }
 
         private Gender _gender;

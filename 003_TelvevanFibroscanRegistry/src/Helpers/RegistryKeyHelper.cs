@@ -32,10 +32,12 @@ namespace Telvevan.Fibroscan.Registry.Helpers
             if (subKey != null)
             {
                 var converter = TypeDescriptor.GetConverter(typeof(T));
-                // When the value is absent, default(T) is passed to ConvertFrom. For string that
-                // is null, which typically makes the converter throw NotSupportedException rather
-                // than RegistryKeyErrorsException.
-                return (T)converter.ConvertFrom(subKey.GetValue(keyName, default(T)));
+                // When the value is absent, default(T) stands in for it. The converters only
+                // convert from strings, so DWORDs and that default are changed to T directly.
+                var value = subKey.GetValue(keyName, default(T));
+                if (value != null && !(value is string))
+                    return (T)System.Convert.ChangeType(value, typeof(T));
+                return (T)converter.ConvertFrom(value);
             }
 
             if (throwExceptionIfNotExist)
