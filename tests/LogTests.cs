@@ -32,20 +32,34 @@ namespace Telvevan.Tests
             Assert.Equal("simple", entries[0].Info);
             Assert.StartsWith("traced", entries[1].Info);
             Assert.EndsWith("Error: 0x0000002A", entries[1].Info);
+            Assert.Contains("FUNCTION: Telvevan.Tests.LogTests.FibroscanLogWritesBannerAndEntriesThatReadBack", entries[1].Info);
             Assert.StartsWith("configured", entries[2].Info);
             Assert.InRange(entries[0].Date.Value, DateTime.Now.AddMinutes(-1), DateTime.Now);
             Assert.Contains(log.GetReader(), e => e.Date == null && e.Info == "--- Block ---");
         }
 
         [Fact]
-        public void ExternalAppBannerNamesEntryAssembly()
+        public void ExternalAppNamesEntryAssemblyAndCaller()
         {
             var logFile = Device.Reset();
 
             LogManager.Instance.Initialize(LogApplication.ExternalApp);
+            LogManager.Instance.WriteTraceConfiguration(LogType.Info, "traced", null);
 
             var name = Assembly.GetEntryAssembly().GetName().Name;
             Assert.Contains(string.Format("----- {0} Start -----", name), File.ReadAllText(logFile));
+            Assert.Contains("FUNCTION: Telvevan.Tests.LogTests.ExternalAppNamesEntryAssemblyAndCaller", File.ReadAllText(logFile));
+        }
+
+        [Fact]
+        public void StarterReaderReadsStarterLog()
+        {
+            var starterLog = Path.Combine(Path.GetDirectoryName(Device.Reset()), "starter.log");
+            File.WriteAllText(starterLog, "12/13/26 10:00:00.000: \tNFO\tstarted\n");
+
+            LogManager.Instance.Initialize(LogApplication.Starter);
+
+            Assert.Equal("started", LogManager.Instance.GetReader().Single().Info);
         }
 
         [Theory]

@@ -32,7 +32,7 @@ namespace Telvevan.Tests
         [Fact]
         public void SerialFromPatientIdWhenLogHasNone()
         {
-            Start(new[] { "xxF12345-abc" }, new[] { "F54321_2026.xml" });
+            Start(new[] { "abc-1", "xxF12345-abc" }, new[] { "F54321_2026.xml" });
 
             Assert.Equal("F12345", new SerialNumberExtractor().Extract());
         }
@@ -40,7 +40,7 @@ namespace Telvevan.Tests
         [Fact]
         public void SerialFromExamWhenPatientIdGivesF00000()
         {
-            Start(new[] { "xxf00000-abc" }, new[] { "F54321_2026.xml" });
+            Start(new[] { "xxf00000-abc" }, new[] { "abc_1.xml", "F54321_2026.xml" });
 
             Assert.Equal("F54321", new SerialNumberExtractor().Extract());
         }

@@ -10,8 +10,7 @@ using Telvevan.Fibroscan.Registry;
 namespace Telvevan.Fibroscan.Log.Readers
 {
     /// <summary>
-    /// Reads the Fibroscan log path, not the starter path, so its results are the same as
-    /// FibroscanLogReader.
+    /// Parses the starter log file, the one StarterLogWriter is given, into LogInfo entries.
     /// </summary>
     internal class StarterLogReader : ILogReader
     {
@@ -19,7 +18,7 @@ namespace Telvevan.Fibroscan.Log.Readers
         {
             var logList = new List<LogInfo>();
 
-            using (var reader = new StreamReader(RegistryKeyManager.FibroscanLogFilePath))
+            using (var reader = new StreamReader(RegistryKeyManager.StarterLogFilePath))
             {
                 while (!reader.EndOfStream)
                 {

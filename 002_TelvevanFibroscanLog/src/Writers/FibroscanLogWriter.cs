@@ -19,9 +19,9 @@ namespace Telvevan.Fibroscan.Log.Writers
         {
             comment = comment ?? String.Empty;
 
-            // A depth of 2 skips this method and the public wrapper, so the entry names the code
-            // that called the writer.
-            StackFrame frame = new StackFrame(2, true);
+            // A depth of 3 skips this method, the public wrapper and LogManager's method, so the
+            // entry names the code that called the manager.
+            StackFrame frame = new StackFrame(3, true);
             string className = frame.GetMethod().ReflectedType.FullName;
             string functionName = frame.GetMethod().Name;
             string function = String.Format("{0}.{1}", className, functionName);

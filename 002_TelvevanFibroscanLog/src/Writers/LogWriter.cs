@@ -167,11 +167,11 @@ namespace Telvevan.Fibroscan.Log.Writers
         {
             comment = comment ?? String.Empty;
 
-            // Skipping 2 frames passes over this method and the public wrapper. The logged
-            // function and line are then the caller of WriteTraceFibroscan or
-            // WriteTraceConfiguration. Adding a call layer would shift this. The line number is 0
-            // when no symbols are available.
-            StackFrame frame = new StackFrame(2, true);
+            // Skipping 3 frames passes over this method, the public wrapper and LogManager's
+            // method. The logged function and line are then the caller of the manager's
+            // WriteTraceFibroscan or WriteTraceConfiguration. Adding a call layer would shift
+            // this. The line number is 0 when no symbols are available.
+            StackFrame frame = new StackFrame(3, true);
             string className = frame.GetMethod().ReflectedType.FullName;
             string functionName = frame.GetMethod().Name;
             string function = String.Format("{0}.{1}", className, functionName);

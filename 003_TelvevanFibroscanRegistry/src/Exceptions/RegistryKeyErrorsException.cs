@@ -9,7 +9,7 @@ namespace Telvevan.Fibroscan.Registry.Exceptions
     {
         public string Message { get; private set; }
 
-        public RegistryKeyErrorsException(string message)
+        public RegistryKeyErrorsException(string message) : base(message)
         {
             Message = message;
         }

@@ -58,10 +58,9 @@ namespace FibroscanSerialNumberRecovry.Tools.Helpers
                         // yields "F12345".
                         var splitValue = wholeValue.Split('-');
                         int index = SerialFirstLetterIndex(splitValue[0]);
-                        // A row with no 'F' or 'f' in that part stops the whole scan, so later
-                        // rows are never read.
+                        // A row with no 'F' or 'f' in that part is skipped.
                         if (index < 0)
-                            break;
+                            continue;
                         recoverValue = splitValue[0].Substring(index);
                         if (!string.IsNullOrEmpty(recoverValue))
                             break;
@@ -86,7 +85,7 @@ namespace FibroscanSerialNumberRecovry.Tools.Helpers
                         var splitValue = wholeValue.Split('_');
                         int index = SerialFirstLetterIndex(splitValue[0]);
                         if (index < 0)
-                            break;
+                            continue;
                         recoverValue = splitValue[0].Substring(index);
                         if (!string.IsNullOrEmpty(recoverValue))
                             break;
