@@ -12,7 +12,7 @@ namespace Telvevan.Fibroscan.Log
     {
         private static LogManager _instance;
         private bool _isInitialize;
-        private Telvevan.Fibroscan.Log.Interfaces.ILogReader _reader;
+        private ILogReader _reader;
         private ILogWriter _writer;
 
         public static LogManager Instance

@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Collections.Generic;
 
 namespace Telvevan.Fibroscan.Log.Interfaces
@@ -6,7 +5,7 @@ namespace Telvevan.Fibroscan.Log.Interfaces
     /// <summary>
     /// Enumerating an instance yields the same entries as ReadAll.
     /// </summary>
-    public interface ILogReader : IEnumerable<LogInfo>, IEnumerable
+    public interface ILogReader : IEnumerable<LogInfo>
     {
         IEnumerable<LogInfo> ReadAll();  
     }
